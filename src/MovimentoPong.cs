@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class MovimentoPong : MonoBehaviour
+{
+    public float speed = 3;
+
+    float hitFactor(Vector2 ballPos, Vector2 racketPos, float racketWidth)
+    {
+        // Vertical offset from racket centre over racket height, about -0.5 to 0.5 at the edges.
+        return (ballPos.y - racketPos.y) / racketWidth;
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        GetComponent<Rigidbody2D>().velocity = Vector2.left * speed;
+    }
+
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (col.gameObject.name == "racket")
+        {
+            Vector2 dir = new Vector2(hitFactor(transform.position, col.transform.position, col.collider.bounds.size.y),1).normalized;
+            // dir has unit length, so the ball keeps speed after each hit.
+            GetComponent<Rigidbody2D>().velocity = dir * speed;
+            
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

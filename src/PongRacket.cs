@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class PongRacket : MonoBehaviour
+{
+    public float speed = 30;
+    /// <summary>
+    /// Each racket can read its own Input Manager axis by name.
+    /// </summary>
+    public string axis = "Vertical";
+
+    void FixedUpdate()
+    {
+        float x = Input.GetAxisRaw(axis);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(0, x) * speed;
+    }
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    
+}
