@@ -14,6 +14,7 @@ public class BulletHandler : MonoBehaviour
         if(Input.GetKeyDown("space"))
         {
             var bullet = (Rigidbody)Instantiate(bulletPrefab);
+            bullet.transform.position = playerPosition.position;
         }
     }
 }

@@ -19,7 +19,7 @@ public class MovimentoPong : MonoBehaviour
     {
         if (col.gameObject.name == "racket")
         {
-            Vector2 dir = new Vector2(hitFactor(transform.position, col.transform.position, col.collider.bounds.size.y),1).normalized;
+            Vector2 dir = new Vector2(transform.position.x < col.transform.position.x ? -1 : 1, hitFactor(transform.position, col.transform.position, col.collider.bounds.size.y)).normalized;
             // dir has unit length, so the ball keeps speed after each hit.
             GetComponent<Rigidbody2D>().velocity = dir * speed;
             
