@@ -25,10 +25,6 @@ public static class Program
     public static void Load(string scene)
     {
         var manager = Make("manager", 0, 0, new GameManager());
-        Sprite alien = new Sprite { name = "alien" }, alien2 = new Sprite { name = "alien2" }, explosion = new Sprite { name = "explosion" };
-        var bullet = new GameObject("bullet", new Rigidbody()) { tag = "Palla" };
-        var player = Make("player", 0, -4, new BulletHandler { bulletPrefab = bullet.GetComponent<Rigidbody>() });
-        player.GetComponent<BulletHandler>().playerPosition = player.transform;
         Engine.Load(scene switch
         {
             "MainMenu" => new[] { Make("cursor", 0, 0, new ButtonNavigation()) },
@@ -38,12 +34,25 @@ public static class Program
             "Pong" => new[] { manager, Make("racket", -8, 0, new PongRacket(), new Rigidbody2D(), Box(0.5f, 2)),
                 Make("ball", 0, 0, new MovimentoPong(), new Rigidbody2D()) },
             "Aliens" => new[] { manager, Make("border_left", -8, 0), Make("border_right", 8, 0),
-                Make("line", 0, 3, new MovimentoLinea(), new Rigidbody2D()),
-                Make("enemy", 0, 2, new EnemyController { startingImage = alien, altImage = alien2, explodedShipImage = explosion },
-                    new Rigidbody2D(), new SpriteRenderer { sprite = alien }), player },
+                Make("line", 0, 3, new MovimentoLinea(), new Rigidbody2D()), Enemy(), Player() },
             "Food" => new[] { manager, Make("spawner", 0, 0, new SpawnFood { foodPrefab = new GameObject("food"),
                 minimaX = -5, massimaX = 5, minimaY = -5, massimaY = 5 }) },
         });
+    }
+
+    static GameObject Enemy()
+    {
+        Sprite alien = new Sprite { name = "alien" }, alien2 = new Sprite { name = "alien2" }, explosion = new Sprite { name = "explosion" };
+        return Make("enemy", 0, 2, new EnemyController { startingImage = alien, altImage = alien2, explodedShipImage = explosion },
+            new Rigidbody2D(), new SpriteRenderer { sprite = alien });
+    }
+
+    static GameObject Player()
+    {
+        var bullet = new GameObject("bullet", new Rigidbody()) { tag = "Palla" };
+        var player = Make("player", 0, -4, new BulletHandler { bulletPrefab = bullet.GetComponent<Rigidbody>() });
+        player.GetComponent<BulletHandler>().playerPosition = player.transform;
+        return player;
     }
 
     public static void Frame(string line)
