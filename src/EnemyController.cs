@@ -42,8 +42,8 @@ public class EnemyController : MonoBehaviour
         if(col.gameObject.tag == "Palla")
         {
             spriteRenderer.sprite = explodedShipImage;
-
-            Destroy(gameObject);
+            StopAllCoroutines();
+            Destroy(gameObject, secBeforeSpriteChange);
         }
     }
 

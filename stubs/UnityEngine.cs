@@ -50,7 +50,8 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj) => Engine.objects.Remove(obj.owner);
+        public static void Destroy(Object obj, float t) => Engine.timers.Add(new Engine.Timer
+            { owner = obj.owner.transform, due = Engine.now + t, next = () => { Engine.objects.Remove(obj.owner); return null; } });
     }
 
     public class GameObject : Object
@@ -103,16 +104,18 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine)
         {
             Func<float?> next = () => routine.MoveNext() ? ((WaitForSeconds)routine.Current).seconds : null;
-            Engine.timers.Add(new Engine.Timer { owner = this, due = Engine.now + next(), next = next });
+            Engine.timers.Add(new Engine.Timer { owner = this, due = Engine.now + next(), next = next, routine = true });
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.timers.Add(new Engine.Timer { owner = this, due = Engine.now + time, next = () => { Send(methodName); return repeatRate; } });
+
+        public void StopAllCoroutines() => Engine.timers.RemoveAll(t => t.owner == this && t.routine);
     }
 
     public static class Engine
     {
-        internal class Timer { public MonoBehaviour owner; public float? due; public Func<float?> next; }
+        internal class Timer { public Component owner; public float? due; public Func<float?> next; public bool routine; }
         internal static List<Timer> timers = new List<Timer>();
         public static List<GameObject> objects = new List<GameObject>();
         public static float now;

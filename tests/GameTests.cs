@@ -79,10 +79,10 @@ public class GameTests
     [Fact]
     public void AlienSwapsItsSpritesAndIsDestroyedOnlyByAShot()
     {
-        var frames = Run("Aliens", "\n\n\n\n\n\n\n\n\n\nenemy>player\nspace\nenemy>bullet(Clone)");
-        Assert.Equal(new[] { "alien2", "alien2", "alien", "alien2", "alien2" },
-            new[] { 0, 3, 4, 9, 10 }.Select(n => Line(frames[n], "enemy").Split(' ').Last()));
-        Assert.DoesNotContain("enemy", frames[12]);
+        var frames = Run("Aliens", "\n\n\n\n\n\n\n\n\n\nenemy>player\nspace\nenemy>bullet(Clone)\n\n\n\n");
+        Assert.Equal(new[] { "alien2", "alien2", "alien", "alien2", "alien2", "explosion", "explosion" },
+            new[] { 0, 3, 4, 9, 10, 12, 15 }.Select(n => Line(frames[n], "enemy").Split(' ').Last()));
+        Assert.DoesNotContain("enemy", frames[16]);
     }
 
     [Fact]
