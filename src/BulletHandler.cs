@@ -13,7 +13,7 @@ public class BulletHandler : MonoBehaviour
         // Fires once per press; holding space does not repeat.
         if(Input.GetKeyDown("space"))
         {
-            var bullet = (Rigidbody)Instantiate(bulletPrefab);
+            var bullet = Instantiate(bulletPrefab);
             bullet.transform.position = playerPosition.position;
         }
     }
