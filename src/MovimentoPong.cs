@@ -4,10 +4,10 @@ public class MovimentoPong : MonoBehaviour
 {
     public float speed = 3;
 
-    float hitFactor(Vector2 ballPos, Vector2 racketPos, float racketWidth)
+    float hitFactor(Vector2 ballPos, Vector2 racketPos, float racketHeight)
     {
         // Vertical offset from racket centre over racket height, about -0.5 to 0.5 at the edges.
-        return (ballPos.y - racketPos.y) / racketWidth;
+        return (ballPos.y - racketPos.y) / racketHeight;
     }
     // Start is called before the first frame update
     void Start()
