@@ -10,8 +10,8 @@ public class PongRacket : MonoBehaviour
 
     void FixedUpdate()
     {
-        float x = Input.GetAxisRaw(axis);
-        GetComponent<Rigidbody2D>().velocity = new Vector2(0, x) * speed;
+        float y = Input.GetAxisRaw(axis);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(0, y) * speed;
     }
 
 
