@@ -16,7 +16,7 @@ public class EnemyController : MonoBehaviour
     void Start()
     {
         rigidBody = GetComponent<Rigidbody2D>();
-        rigidBody.velocity = new Vector2(1, 0) * speed;
+        rigidBody.velocity = Vector2.right * speed;
         spriteRenderer = GetComponent<SpriteRenderer>();
 
         StartCoroutine(changeAlienSprite());

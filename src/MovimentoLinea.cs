@@ -9,7 +9,7 @@ public class MovimentoLinea : MonoBehaviour
     {
         rigidBody = GetComponent<Rigidbody2D>();
         // Starts moving right at speed units per second.
-        rigidBody.velocity = new Vector2(1, 0) * speed;
+        rigidBody.velocity = Vector2.right * speed;
     }
 
     /// <summary>
